@@ -35,7 +35,7 @@ namespace PickupRules
 
         /// <summary>
         /// Returning false skips OttoStash's store call, so items with a Jamais rule are never
-        /// auto-stored; Default and Toujours fall through.
+        /// auto-stored; Normal and Toujours fall through.
         /// </summary>
         public static bool Prefix(ItemDrop itemDrop) => Regles.En(itemDrop) != Regle.Jamais;
     }

@@ -4,6 +4,9 @@ using UnityEngine;
 
 namespace PickupRules
 {
+    // Ce qu'un tableau fait d'un objet dans sa zone : le choix du jeu, toujours ramassé, ou laissé au sol
+    public enum Regle { Normal, Toujours, Jamais }
+
     public static class Regles
     {
         public static string NomObjet(ItemDrop objet)

@@ -135,11 +135,11 @@ namespace PickupRules
         }
 
         /// <summary>
-        /// Default entries are dropped and keys are sorted, so equal rule sets encode to the same
+        /// Normal entries are dropped and keys are sorted, so equal rule sets encode to the same
         /// text, for example "Stone:-;Wood:+".
         /// </summary>
         private static string Encoder(Dictionary<string, Regle> regles) =>
-            string.Join(";", regles.Where(kv => kv.Value != Regle.Default).OrderBy(kv => kv.Key).Select(kv => kv.Key + ":" + (kv.Value == Regle.Jamais ? "-" : "+")));
+            string.Join(";", regles.Where(kv => kv.Value != Regle.Normal).OrderBy(kv => kv.Key).Select(kv => kv.Key + ":" + (kv.Value == Regle.Jamais ? "-" : "+")));
 
         private static Dictionary<string, Regle> Decoder(string texte)
         {

@@ -1,0 +1,20 @@
+// The host's part: the loader adds the plug-in, then the game loads a world and a player places a board.
+using System;
+using System.Linq;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+// the loader loads every plug-in's assembly (OttoStash among them), then adds each plug-in to a GameObject
+System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(OttoStash.Util.Functions).TypeHandle);
+var chargeur = new GameObject("BepInEx_Manager");
+Object.DontDestroyOnLoad(chargeur);
+chargeur.AddComponent<PickupRules.Plugin>();
+
+World.Load();
+var marteau = ObjectDB.instance.GetItemPrefab("Hammer").GetComponent<ItemDrop>().m_itemData.m_shared.m_buildPieces;
+Console.WriteLine("Hammer's pieces: " + string.Join(", ", marteau.m_pieces.Select(p => p.name)));
+
+var tableau = Object.Instantiate(ZNetScene.instance.GetPrefab(PickupRules.Plugin.NomPrefab), new Vector3(2, 0, 0), Quaternion.identity);
+Engine.Frame();
+Console.WriteLine("\nSign text:\n" + tableau.GetComponentInChildren<TMPro.TMP_Text>().text);
+Console.WriteLine("\nHover text:\n" + tableau.GetComponent<Hoverable>().GetHoverText());

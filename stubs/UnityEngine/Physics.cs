@@ -1,0 +1,47 @@
+// Stand-in for the Unity engine (see README.md): colliders, layers and sphere queries, with no simulation.
+using System;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class Rigidbody : Component { }
+
+    public class Collider : Component
+    {
+        public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
+        public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 center;
+        public Vector3 size = Vector3.one;
+        public override Bounds bounds => Boxes.WorldBounds(transform, new Bounds(center, size));
+    }
+
+    public static class LayerMask
+    {
+        /// <summary>The layer names this stand-in knows, each at its index.</summary>
+        private static readonly string[] Names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "effect", "character", "piece", "terrain", "item", "static_solid", "Default_small" };
+
+        public static int NameToLayer(string name) => Array.IndexOf(Names, name);
+        public static int GetMask(params string[] names) => names.Select(NameToLayer).Where(i => i >= 0).Aggregate(0, (mask, i) => mask | 1 << i);
+    }
+
+    public static class Physics
+    {
+        /// <summary>Colliders of active objects whose layer is in the mask and whose world bounds reach the sphere.</summary>
+        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1) =>
+            Object.Live.OfType<Collider>()
+                .Where(c => c.gameObject.activeInHierarchy && (layerMask & 1 << c.gameObject.layer) != 0 && c.bounds.SqrDistance(position) <= radius * radius)
+                .ToArray();
+
+        public static int OverlapSphereNonAlloc(Vector3 position, float radius, Collider[] results, int layerMask = -1)
+        {
+            var found = OverlapSphere(position, radius, layerMask);
+            int count = Math.Min(found.Length, results.Length);
+            Array.Copy(found, results, count);
+            return count;
+        }
+    }
+}
