@@ -136,6 +136,13 @@ public class ItemDrop : MonoBehaviour
 
     public ItemData m_itemData = new ItemData();
     public bool m_autoPickup = true;
+
+    // A copy's data points back at the prefab it came from.
+    private void Awake()
+    {
+        var prefab = ObjectDB.instance != null ? ObjectDB.instance.GetItemPrefab(Utils.GetPrefabName(gameObject)) : null;
+        if (prefab != null) m_itemData.m_dropPrefab = prefab;
+    }
 }
 
 public class Inventory
