@@ -14,7 +14,21 @@ World.Load();
 var marteau = ObjectDB.instance.GetItemPrefab("Hammer").GetComponent<ItemDrop>().m_itemData.m_shared.m_buildPieces;
 Console.WriteLine("Hammer's pieces: " + string.Join(", ", marteau.m_pieces.Select(p => p.name)));
 
+// the player places a board; stones and wood lie around it, out of the player's reach
 var tableau = Object.Instantiate(ZNetScene.instance.GetPrefab(PickupRules.Plugin.NomPrefab), new Vector3(2, 0, 0), Quaternion.identity);
+foreach (var (nom, x) in new[] { ("Stone", 4f), ("Stone", 4.5f), ("Wood", 5f) })
+    Object.Instantiate(ObjectDB.instance.GetItemPrefab(nom), new Vector3(x, 0, 3), Quaternion.identity);
 Engine.Frame();
 Console.WriteLine("\nSign text:\n" + tableau.GetComponentInChildren<TMPro.TMP_Text>().text);
 Console.WriteLine("\nHover text:\n" + tableau.GetComponent<Hoverable>().GetHoverText());
+
+// the player uses the board, then leaves stones on the ground
+tableau.GetComponent<Interactable>().Interact(Player.m_localPlayer, false, false);
+Engine.Frame();
+Console.WriteLine("\nWindow:\n" + string.Join("\n", Engine.Screen));
+int pierre = Engine.Screen.ToList().FindIndex(l => l.Text == "Stone");
+Engine.Click(pierre + 4);
+Engine.Frame();
+Engine.Frame();
+Console.WriteLine("\nWindow after clicking 'Left on ground' for Stone:\n" + string.Join("\n", Engine.Screen));
+Console.WriteLine("\nSign text:\n" + tableau.GetComponentInChildren<TMPro.TMP_Text>().text);

@@ -69,15 +69,10 @@ public class ObjectDB : MonoBehaviour
 {
     public static ObjectDB instance;
     public List<GameObject> m_items = new List<GameObject>();
-    private readonly Dictionary<string, GameObject> byName = new Dictionary<string, GameObject>();
 
-    private void Awake()
-    {
-        instance = this;
-        foreach (var item in m_items) byName[item.name] = item;
-    }
+    private void Awake() => instance = this;
 
-    public GameObject GetItemPrefab(string name) => byName.TryGetValue(name, out var item) ? item : null;
+    public GameObject GetItemPrefab(string name) => m_items.FirstOrDefault(item => item != null && item.name == name);
 }
 
 public class PieceTable : MonoBehaviour
