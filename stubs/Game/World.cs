@@ -88,14 +88,13 @@ public static class World
         piece.m_name = "$piece_sign";
         piece.m_icon = icon;
         var panel = Child(sign, "New");
-        panel.transform.localPosition = new Vector3(0, 1f, 0);
         panel.AddComponent<MeshFilter>().sharedMesh = new Mesh { name = "sign_panel", bounds = new Bounds(new Vector3(0, 0.4f, 0), new Vector3(1.2f, 0.8f, 0.06f)) };
         var renderer = panel.AddComponent<MeshRenderer>();
         renderer.sharedMaterial = new Material { name = "wood", color = new Color(0.55f, 0.38f, 0.2f) };
         var text = Child(Child(sign, "Canvas"), "Text").AddComponent<TMPro.TMP_Text>();
         sign.AddComponent<Sign>().m_textWidget = text;
         var box = Child(sign, "collider").AddComponent<BoxCollider>();
-        box.center = new Vector3(0, 1.4f, 0);
+        box.center = new Vector3(0, 0.4f, 0);
         box.size = new Vector3(1.2f, 0.8f, 0.06f);
         sign.AddComponent<LODGroup>().SetLODs(new[] { new LOD(0.1f, new Renderer[] { renderer }) });
         prefabs.Add(sign);
