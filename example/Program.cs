@@ -5,7 +5,7 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 // the loader loads every plug-in's assembly (OttoStash among them), then adds each plug-in to a GameObject
-System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(OttoStash.Util.Functions).TypeHandle);
+System.Reflection.Assembly.Load("OttoStash");
 var chargeur = new GameObject("BepInEx_Manager");
 Object.DontDestroyOnLoad(chargeur);
 chargeur.AddComponent<PickupRules.Plugin>();

@@ -37,7 +37,7 @@ namespace PickupRules.Tests
             NomAvantJeu = Textes.T("nom");
             PlayerPrefs.SetString("language", "English");
 
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(OttoStash.Util.Functions).TypeHandle);
+            System.Reflection.Assembly.Load("OttoStash");
             var chargeur = new GameObject("BepInEx_Manager");
             Object.DontDestroyOnLoad(chargeur);
             chargeur.AddComponent<Plugin>();

@@ -146,6 +146,22 @@ namespace PickupRules.Tests
         }
 
         [Fact]
+        public void LesPolicesSuiventLaLangue()
+        {
+            Ouvrir();
+            Assert.Equal(("Norsebold", FontStyle.Normal), (Engine.Screen[0].Style.font.name, Engine.Screen[0].Style.fontStyle));
+            Assert.Equal("AveriaSerifLibre-Bold", Engine.Screen[2].Style.font.name);
+            try
+            {
+                Localization.instance.SetupLanguage("Japanese");
+                Outils.Images(1);
+                Assert.Equal(("NotoSansJP", FontStyle.Bold), (Engine.Screen[0].Style.font.name, Engine.Screen[0].Style.fontStyle));
+                Assert.Equal("NotoSansJP", Engine.Screen[2].Style.font.name);
+            }
+            finally { Localization.instance.SetupLanguage("English"); }
+        }
+
+        [Fact]
         public void LaFenetreSeFerme()
         {
             // fermée, et le jeu ne lit rien encore l'image d'après

@@ -162,15 +162,13 @@ public class Player : Humanoid
     public bool IsDead() => m_health <= 0f;
     public Inventory GetInventory() => m_inventory;
 
-    private void Update()
-    {
-        if (this == m_localPlayer && !IsDead()) AutoPickup(Time.deltaTime);
-    }
+    private void Update() => AutoPickup(Time.deltaTime);
 
     /// <summary>Every item in the sphere whose own m_autoPickup is true goes into the inventory and leaves the world.</summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void AutoPickup(float dt)
     {
+        if (IsDead()) return;
         foreach (var collider in Physics.OverlapSphere(transform.position + Vector3.up, m_autoPickupRange, m_autoPickupMask))
         {
             var item = collider.attachedRigidbody != null ? collider.attachedRigidbody.GetComponent<ItemDrop>() : null;

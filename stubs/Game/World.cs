@@ -79,6 +79,9 @@ public static class World
         holder = new GameObject("_GamePrefabs");
         holder.SetActive(false);
         Object.DontDestroyOnLoad(holder);
+        // the game's fonts, and a TextMeshPro font for Japanese whose source font the GUI can use
+        foreach (var font in new[] { "AveriaSerifLibre-Bold", "AveriaSerifLibre-Regular", "Norsebold" }) new Font(font);
+        new TMPro.TMP_FontAsset { name = "NotoSansJP-Regular SDF", sourceFontFile = new Font("NotoSansJP") };
         var icon = Sprite.Create(new Texture2D(32, 32), new Rect(0, 0, 32, 32), new Vector2(0.5f, 0.5f), 100f);
 
         // the sign: a wooden panel with its text canvas, a collider and one detail level
