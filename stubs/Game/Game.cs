@@ -86,10 +86,7 @@ public class CraftingStation : MonoBehaviour
 }
 
 // The sign's editable text, which the board does not keep.
-public class Sign : MonoBehaviour
-{
-    public TMPro.TMP_Text m_textWidget;
-}
+public class Sign : MonoBehaviour { }
 
 public class Piece : MonoBehaviour
 {

@@ -94,8 +94,8 @@ public static class World
         panel.AddComponent<MeshFilter>().sharedMesh = new Mesh { name = "sign_panel", bounds = new Bounds(new Vector3(0, 0.4f, 0), new Vector3(1.2f, 0.8f, 0.06f)) };
         var renderer = panel.AddComponent<MeshRenderer>();
         renderer.sharedMaterial = new Material { name = "wood", color = new Color(0.55f, 0.38f, 0.2f) };
-        var text = Child(Child(sign, "Canvas"), "Text").AddComponent<TMPro.TMP_Text>();
-        sign.AddComponent<Sign>().m_textWidget = text;
+        Child(Child(sign, "Canvas"), "Text").AddComponent<TMPro.TMP_Text>();
+        sign.AddComponent<Sign>();
         var box = Child(sign, "collider").AddComponent<BoxCollider>();
         box.center = new Vector3(0, 0.4f, 0);
         box.size = new Vector3(1.2f, 0.8f, 0.06f);

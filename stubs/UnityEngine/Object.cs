@@ -10,8 +10,6 @@ namespace UnityEngine
     public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
     public enum FindObjectsSortMode { None, InstanceID }
 
-    public class SerializeField : Attribute { }
-
     public class Object
     {
         /// <summary>Every object not yet destroyed, assets included.</summary>
@@ -293,7 +291,7 @@ namespace UnityEngine
         {
             for (var type = GetType(); type != null && type != typeof(Component); type = type.BaseType)
                 foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (field.IsPublic || field.IsDefined(typeof(SerializeField), false))
+                    if (field.IsPublic)
                         field.SetValue(this, map(field.GetValue(source)));
         }
     }
@@ -315,8 +313,6 @@ namespace UnityEngine
                 else if (awoken && gameObject.activeInHierarchy) Enable();
             }
         }
-
-        public bool isActiveAndEnabled => live;
 
         internal override void Wake()
         {

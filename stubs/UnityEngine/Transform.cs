@@ -16,7 +16,6 @@ namespace UnityEngine
         public Transform parent { get => parentField; set => SetParent(value, true); }
         public Transform root => parentField == null ? this : parentField.root;
         public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
 
         /// <summary>Sets the parent without any message; used while building copies.</summary>
         internal void AttachTo(Transform newParent)
