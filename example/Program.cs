@@ -32,3 +32,9 @@ Engine.Frame();
 Engine.Frame();
 Console.WriteLine("\nWindow after clicking 'Left on ground' for Stone:\n" + string.Join("\n", Engine.Screen));
 Console.WriteLine("\nSign text:\n" + tableau.GetComponentInChildren<TMPro.TMP_Text>().text);
+
+// the player walks over the items: automatic pickup follows the board's rules
+Player.m_localPlayer.transform.position = new Vector3(4.5f, 0, 3);
+Engine.Frame();
+Console.WriteLine("\nInventory: " + string.Join(", ", Player.m_localPlayer.GetInventory().GetAllItems().Select(i => i.m_dropPrefab.name)));
+Console.WriteLine("Left on the ground: " + string.Join(", ", Object.FindObjectsByType<ItemDrop>(FindObjectsSortMode.None).Select(i => Utils.GetPrefabName(i.gameObject))));
