@@ -163,9 +163,8 @@ namespace UnityEngine
         internal void RemoveComponent(Component c)
         {
             if (c is Behaviour b) b.Sleep();
-            if (c.awoken) Messages.Send(c, "OnDestroy");
+            c.Destroyed();
             components.Remove(c);
-            c.MarkDestroyed();
         }
 
         internal void DestroyTree()
@@ -174,18 +173,13 @@ namespace UnityEngine
             foreach (var t in transform.GetComponentsInChildren<Transform>(true).Reverse())
             {
                 var go = t.gameObject;
-                foreach (var c in go.components.ToArray())
-                {
-                    if (c.awoken) Messages.Send(c, "OnDestroy");
-                    c.MarkDestroyed();
-                }
+                foreach (var c in go.components.ToArray()) c.Destroyed();
                 go.MarkDestroyed();
             }
             transform.AttachTo(null);
         }
 
         public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type type) => components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
         public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transform.GetComponentsInChildren<T>(includeInactive);
 
@@ -277,6 +271,13 @@ namespace UnityEngine
                 if (c != null) return c;
             }
             return default;
+        }
+
+        /// <summary>OnDestroy for a woken component, then it counts as destroyed.</summary>
+        internal void Destroyed()
+        {
+            if (awoken) Messages.Send(this, "OnDestroy");
+            MarkDestroyed();
         }
 
         internal virtual void Wake()
