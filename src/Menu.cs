@@ -132,10 +132,10 @@ namespace PickupRules
       // come before the ground, then the inventory, then search results.
       HashSet<string> deja = new HashSet<string>();
       Dictionary<string, int> auSol = new Dictionary<string, int>();
-      // The sphere query returns every collider within rayon in 3D; the check on the XZ plane
-      // below keeps only items within rayon horizontally. An item above or below the marker can
-      // still be dropped by the sphere before that check runs.
-      foreach (Collider c in Physics.OverlapSphere(Cible.transform.position, rayon, LayerMask.GetMask("item")))
+      // The upright capsule reaches 1000 units above and below the marker, so items on a slope or
+      // below a cliff are found too; the check on the XZ plane below keeps only items within rayon
+      // horizontally, the area the rules use.
+      foreach (Collider c in Physics.OverlapCapsule(Cible.transform.position + Vector3.down * 1000f, Cible.transform.position + Vector3.up * 1000f, rayon, LayerMask.GetMask("item")))
       {
         ItemDrop it = c.attachedRigidbody != null ? c.attachedRigidbody.GetComponent<ItemDrop>() : null;
         if (it == null || Utils.DistanceXZ(it.transform.position, Cible.transform.position) > rayon)

@@ -49,6 +49,8 @@ namespace PickupRules.Tests
             Outils.Images(1);
             foreach (var (nom, x) in new[] { ("Stone", 4f), ("Stone", 4.5f), ("Wood", 5f), ("Resin", 5.5f), ("Resin", 6f), ("Resin", 6.5f) })
                 Outils.Lacher(nom, new Vector3(x, 0, 3));
+            // sur la pente, 28 m à l'horizontale et 15 m plus bas : dans la zone
+            Outils.Lacher("Resin", new Vector3(31, -15, 0));
             Outils.Zdo(tableau).Set("pickuprules_regles", "Stone:-");
             Ouvrir();
             Chercher("er");
@@ -57,7 +59,7 @@ namespace PickupRules.Tests
             {
                 "AUTOMATIC PICKUP", Ecran[1], "Area covered: 30 m around the board", "[−]", "[+]", "Search an item:", "er",
                 "Rules of this board", "Stone", "2 on the ground · normally picked up", "[Normal]", "[Picked up]", "[Left on ground]",
-                "On the ground in the area", "Resin", "3 on the ground · normally picked up", "[Normal]", "[Picked up]", "[Left on ground]",
+                "On the ground in the area", "Resin", "4 on the ground · normally picked up", "[Normal]", "[Picked up]", "[Left on ground]",
                 "Wood", "1 on the ground · normally picked up", "[Normal]", "[Picked up]", "[Left on ground]",
                 "In your inventory", "Coal", "normally picked up", "[Normal]", "[Picked up]", "[Left on ground]",
                 "Search results", "Hammer", "normally picked up", "[Normal]", "[Picked up]", "[Left on ground]",

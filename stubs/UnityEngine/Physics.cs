@@ -31,10 +31,20 @@ namespace UnityEngine
     public static class Physics
     {
         /// <summary>Colliders of active objects whose layer is in the mask and whose world bounds reach the sphere.</summary>
-        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1) =>
+        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1) => OverlapCapsule(position, position, radius, layerMask);
+
+        /// <summary>The same for a capsule, measured from the point of its axis nearest each collider's centre: exact for an upright capsule.</summary>
+        public static Collider[] OverlapCapsule(Vector3 point0, Vector3 point1, float radius, int layerMask = -1) =>
             Object.Live.OfType<Collider>()
-                .Where(c => c.gameObject.activeInHierarchy && (layerMask & 1 << c.gameObject.layer) != 0 && c.bounds.SqrDistance(position) <= radius * radius)
+                .Where(c => c.gameObject.activeInHierarchy && (layerMask & 1 << c.gameObject.layer) != 0 && c.bounds.SqrDistance(ClosestOnAxis(point0, point1, c.bounds.center)) <= radius * radius)
                 .ToArray();
+
+        private static Vector3 ClosestOnAxis(Vector3 point0, Vector3 point1, Vector3 point)
+        {
+            var axis = point1 - point0;
+            float length = Vector3.Dot(axis, axis);
+            return length == 0f ? point0 : point0 + axis * Mathf.Clamp01(Vector3.Dot(point - point0, axis) / length);
+        }
 
         public static int OverlapSphereNonAlloc(Vector3 position, float radius, Collider[] results, int layerMask = -1)
         {
