@@ -130,9 +130,8 @@ namespace PickupRules
                 var dessus = lampe.AddComponent<Light>();
                 dessus.type = LightType.Directional;
                 dessus.intensity = 1.25f;
-                // int.MinValue sets only bit 31, the same bit as Calque; the camera and both
-                // lights use this mask.
-                dessus.cullingMask = int.MinValue;       // seul le bit du calque 31 : elle n'éclaire que ce calque-là
+                // Only the bit of Calque is set; the camera and both lights use this mask.
+                dessus.cullingMask = 1 << Calque;       // seul le bit du calque 31 : elle n'éclaire que ce calque-là
                 lampe.transform.rotation = Quaternion.LookRotation(-directionVue + Vector3.down * 1.2f + Vector3.left * 0.6f);
 
                 // lueur venue de l'autre côté, pour que le dos des pièces n'apparaisse pas noir sur l'icône
@@ -140,14 +139,14 @@ namespace PickupRules
                 var face = appoint.AddComponent<Light>();
                 face.type = LightType.Directional;
                 face.intensity = 0.55f;
-                face.cullingMask = int.MinValue;
+                face.cullingMask = 1 << Calque;
                 appoint.transform.rotation = Quaternion.LookRotation(directionVue + Vector3.down * 0.3f);
 
                 camera = new GameObject("PickupRules_PhotoCamera");
                 var cam = camera.AddComponent<Camera>();
                 // Left disabled so it only renders when Render is called explicitly.
                 cam.enabled = false;
-                cam.cullingMask = int.MinValue;
+                cam.cullingMask = 1 << Calque;
                 cam.clearFlags = CameraClearFlags.SolidColor;
                 cam.orthographic = true;
                 cam.renderingPath = RenderingPath.Forward;
