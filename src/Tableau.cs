@@ -148,11 +148,11 @@ namespace PickupRules
             {
                 // LastIndexOf allows colons inside the key; entries with an empty key or nothing
                 // after the colon are skipped.
-                var nom = entree.LastIndexOf(':');
-                if (nom > 0 && nom < entree.Length - 1)
+                var deuxPoints = entree.LastIndexOf(':');
+                if (deuxPoints > 0 && deuxPoints < entree.Length - 1)
                 {
                     // Any marker other than '-' reads as Toujours.
-                    regles[entree.Substring(0, nom)] = entree[nom + 1] == '-' ? Regle.Jamais : Regle.Toujours;
+                    regles[entree.Substring(0, deuxPoints)] = entree[deuxPoints + 1] == '-' ? Regle.Jamais : Regle.Toujours;
                 }
             }
             return regles;
