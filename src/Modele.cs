@@ -47,18 +47,18 @@ namespace PickupRules
             var materiau = rendu.sharedMaterial;
             // Half the spacing between the posts; each post sits 0.06 outside it, so the post
             // centres are 1.42 apart.
-            const float c = 0.65f;
-            Bloc(montants, "Poteau_G", maillage, materiau, new Vector3(-c - 0.06f, 0.875f, 0), new Vector3(0.11f, 1.75f, 0.11f), calque);
-            Bloc(montants, "Poteau_D", maillage, materiau, new Vector3(+c + 0.06f, 0.875f, 0), new Vector3(0.11f, 1.75f, 0.11f), calque);
+            const float demiEcart = 0.65f;
+            Bloc(montants, "Poteau_G", maillage, materiau, new Vector3(-demiEcart - 0.06f, 0.875f, 0), new Vector3(0.11f, 1.75f, 0.11f), calque);
+            Bloc(montants, "Poteau_D", maillage, materiau, new Vector3(+demiEcart + 0.06f, 0.875f, 0), new Vector3(0.11f, 1.75f, 0.11f), calque);
             Bloc(montants, "Traverse", maillage, materiau, new Vector3(0, 0.86f, 0), new Vector3(1.4f, 0.07f, 0.07f), calque);
             // chapeau posé au sommet des montants
             Bloc(montants, "Chapeau", maillage, materiau, new Vector3(0, 1.79f, 0), new Vector3(1.66f, 0.08f, 0.28f), calque);
 
             // One box covers the whole assembly: 1.83 tall centred at 0.915 runs from the ground
             // up to the top of the cap (1.79 + 0.08/2).
-            var support2 = new GameObject("collider") { layer = calque };
-            support2.transform.SetParent(racine, false);
-            var collider = support2.AddComponent<BoxCollider>();
+            var supportCollider = new GameObject("collider") { layer = calque };
+            supportCollider.transform.SetParent(racine, false);
+            var collider = supportCollider.AddComponent<BoxCollider>();
             collider.center = new Vector3(0, 0.915f, 0);
             collider.size = new Vector3(1.66f, 1.83f, 0.28f);
 
