@@ -18,8 +18,8 @@ namespace PickupRules
 
     public static bool Bloque
     {
-      // True while a marker is open and for the frame after closing, so the Escape press or click
-      // that closed the window is not also handled by the game in the following frame.
+      // True while a board's window is open and for the frame after closing, so the Escape press or
+      // click that closed the window is not also handled by the game in the following frame.
       get { return Cible != null || Time.frameCount <= fermeA + 1; }
     }
 
@@ -43,7 +43,7 @@ namespace PickupRules
       }
 
       Cible = t;
-      // Edits go to a copy of the marker's rules; the marker only changes through Enregistrer,
+      // Edits go to a copy of the board's rules; the board only changes through Enregistrer,
       // which Choisir and ChangerRayon call after each change.
       instance.regles = new Dictionary<string, Regle>(t.Regles);
       instance.rayon = t.Rayon;
@@ -68,7 +68,7 @@ namespace PickupRules
       }
 
       Player p = Player.m_localPlayer;
-      // Closes the window when the player dies, the marker is no longer valid, or the player walks
+      // Closes the window when the player dies, the board is no longer valid, or the player walks
       // more than 8 units from it.
       if (p == null || p.IsDead() || !Cible.Valide || Vector3.Distance(p.transform.position, Cible.transform.position) > 8f)
       {
@@ -132,7 +132,7 @@ namespace PickupRules
       // come before the ground, then the inventory, then search results.
       HashSet<string> deja = new HashSet<string>();
       Dictionary<string, int> auSol = new Dictionary<string, int>();
-      // The upright capsule reaches 1000 units above and below the marker, so items on a slope or
+      // The upright capsule reaches 1000 units above and below the board, so items on a slope or
       // below a cliff are found too; the check on the XZ plane below keeps only items within rayon
       // horizontally, the area the rules use.
       foreach (Collider c in Physics.OverlapCapsule(Cible.transform.position + Vector3.down * 1000f, Cible.transform.position + Vector3.up * 1000f, rayon, LayerMask.GetMask("item")))
@@ -389,9 +389,9 @@ namespace PickupRules
       float boutons = 0f;
       // Adds up the width of the three rule buttons before laying out the row, so the name column
       // gets the remaining space, with a minimum of 80.
-      foreach ((_, string libelle, float l) in Choix)
+      foreach ((_, string libelle, float largeurMin) in Choix)
       {
-        boutons += Largeur(bouton, Textes.T(libelle), l) + bouton.margin.horizontal;
+        boutons += Largeur(bouton, Textes.T(libelle), largeurMin) + bouton.margin.horizontal;
       }
 
       float place = Mathf.Max(80f, largeurLigne - ligne.padding.horizontal - 46f - 10f - boutons - 8f);
@@ -404,11 +404,11 @@ namespace PickupRules
       GUILayout.EndVertical();
       GUILayout.FlexibleSpace();
       Regle actuelle = regles.TryGetValue(e.Prefab, out Regle r) ? r : Regle.Normal;
-      foreach ((Regle choix, string libelle, float l) in Choix)
+      foreach ((Regle choix, string libelle, float largeurMin) in Choix)
       {
         // Clicking the rule that is already active does nothing, which avoids saving when nothing
         // changed.
-        if (GUILayout.Button(Textes.T(libelle), choix == actuelle ? boutonActif : bouton, GUILayout.Width(Largeur(bouton, Textes.T(libelle), l)), GUILayout.Height(40f)) && choix != actuelle)
+        if (GUILayout.Button(Textes.T(libelle), choix == actuelle ? boutonActif : bouton, GUILayout.Width(Largeur(bouton, Textes.T(libelle), largeurMin)), GUILayout.Height(40f)) && choix != actuelle)
         {
           Choisir(e.Prefab, choix);
         }
@@ -477,14 +477,14 @@ namespace PickupRules
 
       stylesLangue = langue;
       // Polices du jeu ; pour les langues qui en demandent une autre, voir PolicesParLangue.
-      Font militaire = Police("AveriaSerifLibre-Bold"), corps = Police("AveriaSerifLibre-Regular") ?? militaire;
-      Font titreJeu = Police("Norsebold") ?? militaire;
+      Font grasse = Police("AveriaSerifLibre-Bold"), corps = Police("AveriaSerifLibre-Regular") ?? grasse;
+      Font titreJeu = Police("Norsebold") ?? grasse;
       FontStyle gras = FontStyle.Normal;
       // For languages whose script needs another font, that font replaces all three game fonts
       // when it can be found, and text is drawn bold. Otherwise the game fonts are kept.
-      if (PolicesParLangue.TryGetValue(langue, out string portee) && Police(portee) is Font locale)
+      if (PolicesParLangue.TryGetValue(langue, out string nomPolice) && Police(nomPolice) is Font locale)
       {
-        titreJeu = corps = militaire = locale;
+        titreJeu = corps = grasse = locale;
         gras = FontStyle.Bold;
       }
 
@@ -500,7 +500,7 @@ namespace PickupRules
       };
       texte = new GUIStyle
       {
-        font = militaire, fontSize = 22, alignment = TextAnchor.MiddleLeft, normal = { textColor = sable }, wordWrap = false, clipping = TextClipping.Clip
+        font = grasse, fontSize = 22, alignment = TextAnchor.MiddleLeft, normal = { textColor = sable }, wordWrap = false, clipping = TextClipping.Clip
       };
       petit = new GUIStyle
       {
@@ -508,11 +508,11 @@ namespace PickupRules
       };
       entete = new GUIStyle
       {
-        font = militaire, fontSize = 21, normal = { textColor = or }, margin = new RectOffset(0, 0, 10, 4), border = new RectOffset(0, 0, 0, 2), padding = new RectOffset(2, 2, 2, 6)
+        font = grasse, fontSize = 21, normal = { textColor = or }, margin = new RectOffset(0, 0, 10, 4), border = new RectOffset(0, 0, 0, 2), padding = new RectOffset(2, 2, 2, 6)
       };
       bouton = new GUIStyle
       {
-        font = militaire, fontSize = 18, alignment = TextAnchor.MiddleCenter, margin = new RectOffset(4, 4, 4, 4),
+        font = grasse, fontSize = 18, alignment = TextAnchor.MiddleCenter, margin = new RectOffset(4, 4, 4, 4),
         normal = { background = Cadre(new Color(0.09f, 0.08f, 0.07f, 1f), new Color(0.5f, 0.4f, 0.18f), 1), textColor = or },
         hover = { background = Cadre(new Color(0.16f, 0.13f, 0.09f, 1f), or, 1), textColor = orClair },
         active = { background = Cadre(new Color(0.26f, 0.2f, 0.1f, 1f), orClair, 1), textColor = orClair },
