@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (see README.md): colliders, layers and sphere queries, with no simulation.
+// Stand-in for the Unity engine (see README.md): colliders, layers and sphere and capsule queries, with no simulation.
 using System;
 using System.Linq;
 
